@@ -205,7 +205,7 @@ namespace Syvetix.Controls
 						p = new System.Drawing.Drawing2D.GraphicsPath();
 						//fill the menu
 						Rectangle r = new Rectangle(this.BorderPadding * 2 - this.BorderWidth / 2,  this.BorderPadding - this.BorderWidth / 2, this.Width - this.BorderPadding * 4, this.BorderPadding * 2);
-						using (System.Drawing.Drawing2D.LinearGradientBrush lg = new System.Drawing.Drawing2D.LinearGradientBrush(r, this.menuFadeLeft, this.menuFadeRight, System.Drawing.Drawing2D.LinearGradientMode.Horizontal))
+						using (System.Drawing.Drawing2D.LinearGradientBrush lg = new System.Drawing.Drawing2D.LinearGradientBrush(r, this.MenuFadeLeft, this.MenuFadeRight, System.Drawing.Drawing2D.LinearGradientMode.Horizontal))
 						{
 							e.Graphics.FillRectangle(lg,r);
 						}
@@ -213,7 +213,7 @@ namespace Syvetix.Controls
 						// Second header strip. With BorderPadding 5, BorderWidth 1 and MenuHeight
 						// 25 this is x 5, y 10, width Width - 10, height 16.
 						r = new Rectangle(this.BorderPadding, this.BorderPadding * 2, this.Width - this.BorderPadding * 2, menuHeight - borderPadding * 2 + borderWidth);
-						using (System.Drawing.Drawing2D.LinearGradientBrush lg = new System.Drawing.Drawing2D.LinearGradientBrush(r, this.menuFadeLeft, this.menuFadeRight, System.Drawing.Drawing2D.LinearGradientMode.Horizontal))
+						using (System.Drawing.Drawing2D.LinearGradientBrush lg = new System.Drawing.Drawing2D.LinearGradientBrush(r, this.MenuFadeLeft, this.MenuFadeRight, System.Drawing.Drawing2D.LinearGradientMode.Horizontal))
 						{
 							e.Graphics.FillRectangle(lg,r);
 						}
@@ -260,13 +260,13 @@ namespace Syvetix.Controls
 									e.Graphics.DrawArc(WhitePen,rect,-90,90);
 									p.AddArc(rect,-91,92);
 								}
-								// The body fill starts just below the header band and stops 6 *
-								// BorderWidth above the bottom edge. With MenuHeight 25,
-								// BorderWidth 1 and Height 100, it covers y 26 to 94, a height of
-								// 68.
+								// The body fill starts just below the header band and stops 2 *
+								// BorderPadding above the bottom edge, where the side lines end.
+								// With MenuHeight 25, BorderWidth 1, BorderPadding 5 and Height 100,
+								// it covers y 26 to 90, a height of 64.
 								int y = MenuHeight + BorderWidth;
 								{
-									int bottom = this.Height - BorderWidth * 6;
+									int bottom = this.Height - BorderPadding * 2;
 									{
 										int height = bottom - y;
 										e.Graphics.FillRectangle(BackBrush,borderPadding,y,this.Width - BorderPadding * 2,height);

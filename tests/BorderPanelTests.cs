@@ -55,6 +55,35 @@ namespace Syvetix.Controls.Tests
 		}
 
 		[Fact]
+		public void BodyMeetsBottomCorners()
+		{
+			BorderPanel panel = NewPanel();
+			panel.BorderWidth = 3;
+			Bitmap bitmap = Render(panel);
+			AssertPixel(Color.White, bitmap, 8, 104);
+			AssertPixel(Color.White, bitmap, 191, 104);
+
+			panel.BorderWidth = 1;
+			bitmap = Render(panel);
+			AssertPixel(Color.LightGray, bitmap, 6, 113);
+		}
+
+		[Fact]
+		public void EmptyColoursFollowBackColor()
+		{
+			BorderPanel panel = NewPanel();
+			panel.InnerColor = Color.Empty;
+			panel.MenuFadeRight = Color.Red;
+			Bitmap bitmap = Render(panel);
+			// One even fade from LightGray to red, the same in both header strips.
+			Color middle = bitmap.GetPixel(100, 20);
+			Assert.InRange(middle.R, 225, 240);
+			Assert.InRange(middle.G, 98, 114);
+			Assert.Equal(middle, bitmap.GetPixel(100, 12));
+			Assert.Equal(Color.LightGray, panel.InnerColor);
+		}
+
+		[Fact]
 		public void DrawsCaptionInMenuTextColor()
 		{
 			BorderPanel panel = NewPanel();
