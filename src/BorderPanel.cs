@@ -169,6 +169,8 @@ namespace Syvetix.Controls
 				{
 					components.Dispose();
 				}
+				if (p != null)
+					p.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -202,6 +204,8 @@ namespace Syvetix.Controls
 					using (SolidBrush BackBrush = new SolidBrush(InnerColor))
 					{
 						// p is rebuilt on every paint and only reflects the last painted size.
+						if (p != null)
+							p.Dispose();
 						p = new System.Drawing.Drawing2D.GraphicsPath();
 						//fill the menu
 						Rectangle r = new Rectangle(this.BorderPadding * 2 - this.BorderWidth / 2,  this.BorderPadding - this.BorderWidth / 2, this.Width - this.BorderPadding * 4, this.BorderPadding * 2);
