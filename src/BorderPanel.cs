@@ -199,7 +199,7 @@ namespace Syvetix.Controls
 				// base background.
 				if (borderWidth == 0)
 					return;
-				using (Pen WhitePen = new Pen(borderColor,BorderWidth))
+				using (Pen BorderPen = new Pen(borderColor,BorderWidth))
 				{
 					using (SolidBrush BackBrush = new SolidBrush(InnerColor))
 					{
@@ -234,7 +234,7 @@ namespace Syvetix.Controls
 						}
 						
 						// top border
-						e.Graphics.DrawLine(WhitePen,new Point(2 * BorderPadding,this.BorderPadding),new Point(this.Width-2 * BorderPadding,this.BorderPadding));//top of border
+						e.Graphics.DrawLine(BorderPen,new Point(2 * BorderPadding,this.BorderPadding),new Point(this.Width-2 * BorderPadding,this.BorderPadding));//top of border
 						p.AddLine(new Point(2 * BorderPadding,this.BorderPadding),new Point(this.Width-2 * BorderPadding - 1,this.BorderPadding + 1));//top of border
 						// Each corner arc is drawn in a square of 3 * BorderPadding, which is 15
 						// pixels with the default padding of 5.
@@ -248,7 +248,7 @@ namespace Syvetix.Controls
 									rect2.X -= BorderWidth / 2;
 									rect2.Width += 2 * BorderWidth;
 									e.Graphics.FillPie(fillBrush,rect2,-180,90);
-									e.Graphics.DrawArc(WhitePen,rect,-180,90);
+									e.Graphics.DrawArc(BorderPen,rect,-180,90);
 									// The path's arcs start about a degree before the stroked arc
 									// and sweep a few degrees further, so they slightly overlap
 									// the lines on either side.
@@ -261,7 +261,7 @@ namespace Syvetix.Controls
 									rect2.Y -= 1;
 									e.Graphics.FillPie(fillBrush2,rect2,-90,90);
 									rect.Y -= 1;
-									e.Graphics.DrawArc(WhitePen,rect,-90,90);
+									e.Graphics.DrawArc(BorderPen,rect,-90,90);
 									p.AddArc(rect,-91,92);
 								}
 								// The body fill starts just below the header band and stops 2 *
@@ -274,26 +274,26 @@ namespace Syvetix.Controls
 									{
 										int height = bottom - y;
 										e.Graphics.FillRectangle(BackBrush,borderPadding,y,this.Width - BorderPadding * 2,height);
-										e.Graphics.DrawLine(WhitePen,new Point(this.Width - BorderPadding,2 * BorderPadding),new Point(this.Width - BorderPadding,this.Height - 2 * BorderPadding));//right side
+										e.Graphics.DrawLine(BorderPen,new Point(this.Width - BorderPadding,2 * BorderPadding),new Point(this.Width - BorderPadding,this.Height - 2 * BorderPadding));//right side
 										p.AddLine(new Point(this.Width - BorderPadding,2 * BorderPadding-1),new Point(this.Width - BorderPadding, 1 + this.Height - 2 * BorderPadding));//right side
-										e.Graphics.DrawLine(WhitePen,new Point(this.BorderPadding,this.Height - 2 * BorderPadding - 1),new Point(this.BorderPadding,this.BorderPadding + this.BorderPadding + 1));//left side
+										e.Graphics.DrawLine(BorderPen,new Point(this.BorderPadding,this.Height - 2 * BorderPadding - 1),new Point(this.BorderPadding,this.BorderPadding + this.BorderPadding + 1));//left side
 										p.AddLine(new Point(this.BorderPadding, this.Height - 2 * BorderPadding),new Point(this.BorderPadding,BorderPadding+BorderPadding));//left side
 										e.Graphics.FillRectangle(BackBrush,2 * BorderPadding + BorderWidth / 2,this.Height - borderPadding * 4,this.Width - borderPadding * 4,borderPadding * 3);//bottom
-										e.Graphics.DrawLine(WhitePen,new Point(this.Width - 2 * BorderPadding,this.Height - BorderPadding),new Point(BorderPadding * 2,this.Height - BorderPadding));//bottom 
+										e.Graphics.DrawLine(BorderPen,new Point(this.Width - 2 * BorderPadding,this.Height - BorderPadding),new Point(BorderPadding * 2,this.Height - BorderPadding));//bottom 
 										p.AddLine(new Point(this.Width - 2 * BorderPadding - 1,this.Height - BorderPadding),new Point(2 * BorderPadding + 1,this.Height - BorderPadding));//bottom 
 
 										//fill bottom, right corner and stroke it too.
 										rect = new Rectangle(this.Width - 4 * BorderPadding,this.Height - BorderPadding * 4,BorderPadding * 3,BorderPadding * 3);//bottom, right corner
 										rect2 = new Rectangle(rect.X,rect.Y,rect.Width,rect.Height);
 										e.Graphics.FillPie(BackBrush,rect2,0,90);
-										e.Graphics.DrawArc(WhitePen,rect,0,90);
+										e.Graphics.DrawArc(BorderPen,rect,0,90);
 										p.AddArc(rect,-1,92);
 
 										//fill bottom, left corner and stroke it too.
 										rect = new Rectangle(BorderPadding - this.BorderWidth / 2,this.Height - BorderPadding * 4,BorderPadding * 3,BorderPadding * 3);//bottom, left corner
 										rect2 = new Rectangle(rect.X,rect.Y,rect.Width,rect.Height);
 										e.Graphics.FillPie(BackBrush,rect2,90,90);
-										e.Graphics.DrawArc(WhitePen,rect,90,90);
+										e.Graphics.DrawArc(BorderPen,rect,90,90);
 										p.AddArc(rect,89,92);
 									}
 								}
