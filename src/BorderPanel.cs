@@ -318,28 +318,28 @@ namespace Syvetix.Controls
 			{
 				System.Drawing.Drawing2D.GraphicsPath p = new System.Drawing.Drawing2D.GraphicsPath();
 				//left edge
-				int st = 3 * BorderPadding / 2;
+				int radius = 3 * BorderPadding / 2;
 				// Inset of the outline, which is BorderPadding pulled out by half the border
 				// width. With padding 5 and width 1 this is 5.
-				int	st2 = BorderPadding - this.BorderWidth / 2;
-				p.AddLine(st2,BorderPadding + st,st2,this.Height - borderPadding - st);
-				Rectangle rect = new Rectangle(st2,st2,2*st,2*st);
+				int	inset = BorderPadding - this.BorderWidth / 2;
+				p.AddLine(inset,BorderPadding + radius,inset,this.Height - borderPadding - radius);
+				Rectangle rect = new Rectangle(inset,inset,2*radius,2*radius);
 				p.AddArc(rect,180,90);
 				
 				//top edge
-				p.AddLine(st2+st,st2,this.Width - st2 - st, st2);
-				rect = new Rectangle(this.Width - BorderPadding - BorderWidth / 2 - 2 * st + 2,st2 - 1,2 * st - 1,2 * st - 1);
+				p.AddLine(inset+radius,inset,this.Width - inset - radius, inset);
+				rect = new Rectangle(this.Width - BorderPadding - BorderWidth / 2 - 2 * radius + 2,inset - 1,2 * radius - 1,2 * radius - 1);
 				p.AddArc(rect,-90,90);
 				
 				//right edge
-				p.AddLine(Width-st2,st2 + st,this.Width - st2,this.Height-st2 - st);
-				rect = new Rectangle(this.Width - BorderPadding - BorderWidth / 2 - 2 * st + 2,this.Height-st2 - 2 * st - 1,st*2,st*2);
+				p.AddLine(Width-inset,inset + radius,this.Width - inset,this.Height-inset - radius);
+				rect = new Rectangle(this.Width - BorderPadding - BorderWidth / 2 - 2 * radius + 2,this.Height-inset - 2 * radius - 1,radius*2,radius*2);
 				p.AddArc(rect,0,90);
 
 				
 				//bottom edge
-				p.AddLine(st2,this.Height-st2,this.Width-st2 - st,this.Height-st2);
-				rect = new Rectangle(st2,this.Height-st2 - 2 * st,st*2,st*2);
+				p.AddLine(inset,this.Height-inset,this.Width-inset - radius,this.Height-inset);
+				rect = new Rectangle(inset,this.Height-inset - 2 * radius,radius*2,radius*2);
 				p.AddArc(rect,90,90);
 				return p;
 			}
